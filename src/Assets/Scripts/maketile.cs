@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class maketile : MonoBehaviour {
+	public GameObject prefab;
+	public GameObject[,] cells;
+	public float rows;
+	public float columns;
+
+	void Start () {
+		cells = new GameObject[(int)columns, (int)rows];
+		int row;
+		int col;
+		for (col = 0; col < columns; col++) {
+			for (row = 0; row < rows; row++) {
+				cells[(int)col, (int)row] = Instantiate(prefab, new Vector3(col+.5f,row*-1+-.5f, 0), Quaternion.identity) as GameObject;
+				cells[(int)col, (int)row].layer = 0;
+				addCollider(cells[(int)col, (int)row]);
+				cells[(int)col, (int)row].tag = "tile";
+			}
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	public void changeColor(int row, int column, Color shade) {
+		cells[row, column].GetComponent<Renderer>().material.color = shade;
+	}
+
+	public void addCollider(GameObject tile) {
+		tile.AddComponent<BoxCollider>();
+		tile.GetComponent<Collider>().isTrigger = true;
+	}
+
+	public void OnTriggerEnter2D(Collider2D hit) {
+		if (hit.gameObject.tag == "player_square") {
+			print("hit");
+		}
+	}
+}

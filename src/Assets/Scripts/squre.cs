@@ -1,0 +1,135 @@
+using System;
+using UnityEngine;
+
+
+public class squre : MonoBehaviour {
+	
+	public GameObject square;
+	public string lastKey;
+	public string currKey; 
+	public float goalTime;
+	public float speed;
+	public maketile tileScript;
+	public
+	UnityScript.Lang.Array array;
+	public GameObject[,] cells;
+	
+	public
+	int columns;
+	public
+	int rows;
+
+	public
+	squre() {
+		speed = 0.25f;
+		array = new UnityScript.Lang.Array();
+		columns = 16;
+		rows = 10;
+	}
+
+	void Start () {
+		currKey = "start";
+		goalTime = Time.time;
+		
+		// Access the tile array in the maketile script
+		cells = new GameObject[columns, rows];
+		int row;
+		int col;
+		for (col = 0; col < columns; col++) {
+			for (row = 0; row < rows; row++) {
+				cells[col, row] = tileScript.cells[col, row];
+				print ("poop");
+			}
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// Movement
+		if(Input.GetKey("up") && Time.time > goalTime) {
+			lastKey = "up";
+			transform.position = new Vector3(
+				transform.position.x, 
+				transform.position.y+1, 
+				transform.position.z);
+			goalTime = Time.time + 0.1f;
+		} 
+		else if(Input.GetKey("down") && Time.time > goalTime) {
+			lastKey = "down";
+			transform.position = new Vector3(
+				transform.position.x, 
+				transform.position.y-1, 
+				transform.position.z);
+			goalTime = Time.time + 0.1f;
+		}
+		else if(Input.GetKey("left") && Time.time > goalTime) {
+			lastKey = "left";
+			transform.position = new Vector3(
+				transform.position.x-1, 
+				transform.position.y, 
+				transform.position.z);
+			goalTime = Time.time + 0.1f;
+		}
+		else if(Input.GetKey("right") && Time.time > goalTime) {
+			lastKey = "right";
+			transform.position = new Vector3(
+				transform.position.x+1, 
+				transform.position.y, 
+				transform.position.z);
+			goalTime = Time.time + 0.1f;
+		}
+		
+		if(lastKey != currKey) {
+			array.Push(transform.position);
+		}
+		currKey = lastKey;
+
+		// Coordinates from square
+		Vector3 pos = square.transform.position; 
+
+		// Coordinates for tiles
+		int row = (int) pos.x; 
+		int col = (int) pos.y; 
+
+		if(currKey != "start") {
+
+ 			if(currKey == "right") {
+				row = (int)(row - .5f);
+				col = (int)((col-.5f)*-1);
+			}
+			if(currKey == "left") {
+				row = (int)(row + .5f);
+				col = (int)((col-.5f)*-1);
+			}
+			if(currKey == "down") {
+				row = (int)(row + .5f);
+				col = (int)((col-.5f)*-1);
+			}
+			if(currKey == "up") {			
+				row = (int)(row + .5f);
+				col = (int)((col-1.5f)*-1);
+			}
+		}
+
+		// Change the color of the tiles
+		tileScript.changeColor(row, col, new Color(0.7921569f, 0.9490196f, 0.9764706f, 1));
+	}
+
+	public void OnTriggerEnter2D(Collider2D hit) {
+		if(hit.gameObject.tag == "home") {
+			// Go through stack and pop elements
+			print(array);
+			for (int i = 0; i < array.length; i++) {
+				Vector3 laserPos = (Vector3)array.Pop();
+			}
+			array.length = 0;
+		}
+		
+		if(hit.gameObject.tag == "tile") {
+			print("poop");	
+		}
+	}
+	
+	public void turnCorners() {
+	}
+}
