@@ -5,7 +5,7 @@ using UnityEngine;
 // Title: click the middle of Start Game on the 800 x 600 screen
 new GameObject().AddComponent<title>();
 GUI.click = new Vector3(400, 381, 0);
-foreach (var g in GameObject.loaded.ToArray()) g.SendMessage("OnGUI");
+SendAll("OnGUI");
 GUI.click = null;
 System.Console.WriteLine("Loaded level: " + Application.loadedLevelName);
 if (Application.loadedLevelName != "screen1") return;
@@ -28,8 +28,8 @@ var chaser = At(15.5f, -9.5f).AddComponent<pathfinding>();
 var area = At(8, -5);
 area.AddComponent<grid>();
 area.AddComponent<Renderer>();
-foreach (var g in GameObject.loaded.ToArray()) g.SendMessage("Awake");
-foreach (var g in GameObject.loaded.ToArray()) g.SendMessage("Start");
+SendAll("Awake");
+SendAll("Start");
 
 // One step a key: held for one frame, then frames until 0.1 s has passed
 foreach (var key in args) {
@@ -56,5 +56,10 @@ static GameObject At(float x, float y, string tag = "Untagged") {
 static void Frame() {
 	Time.deltaTime = 1 / 60f;
 	Time.time += Time.deltaTime;
-	foreach (var g in GameObject.loaded.ToArray()) g.SendMessage("Update");
+	SendAll("Update");
+}
+
+// Calls the method on every loaded object, as Unity does each frame
+static void SendAll(string methodName) {
+	foreach (var g in GameObject.loaded.ToArray()) g.SendMessage(methodName);
 }
