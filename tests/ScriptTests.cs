@@ -73,6 +73,9 @@ public class ScriptTests {
 		Assert.Equal(new Vector3(1.5f, -0.5f, 0), player.transform.position);
 		Step(player, "down", 0.3f);
 		Assert.Equal("(1.5, -0.5, 0),(1.5, -1.5, 0)", player.array.ToString());
+		Step(player, "up", 0.5f);
+		Step(player, "up", 0.7f);
+		Assert.Equal(new Vector3(1.5f, -0.5f, 0), player.transform.position);
 	}
 
 	[Fact]

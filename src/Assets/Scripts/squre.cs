@@ -46,7 +46,7 @@ public class squre : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Movement
-		if(Input.GetKey("up") && Time.time > goalTime) {
+		if(Input.GetKey("up") && Time.time > goalTime && transform.position.y+1 < 0) {
 			lastKey = "up";
 			transform.position = new Vector3(
 				transform.position.x, 
@@ -54,7 +54,7 @@ public class squre : MonoBehaviour {
 				transform.position.z);
 			goalTime = Time.time + 0.1f;
 		} 
-		else if(Input.GetKey("down") && Time.time > goalTime) {
+		else if(Input.GetKey("down") && Time.time > goalTime && transform.position.y-1 > -rows) {
 			lastKey = "down";
 			transform.position = new Vector3(
 				transform.position.x, 
@@ -62,7 +62,7 @@ public class squre : MonoBehaviour {
 				transform.position.z);
 			goalTime = Time.time + 0.1f;
 		}
-		else if(Input.GetKey("left") && Time.time > goalTime) {
+		else if(Input.GetKey("left") && Time.time > goalTime && transform.position.x-1 > 0) {
 			lastKey = "left";
 			transform.position = new Vector3(
 				transform.position.x-1, 
@@ -70,7 +70,7 @@ public class squre : MonoBehaviour {
 				transform.position.z);
 			goalTime = Time.time + 0.1f;
 		}
-		else if(Input.GetKey("right") && Time.time > goalTime) {
+		else if(Input.GetKey("right") && Time.time > goalTime && transform.position.x+1 < columns) {
 			lastKey = "right";
 			transform.position = new Vector3(
 				transform.position.x+1, 
