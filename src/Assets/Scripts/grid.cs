@@ -21,8 +21,7 @@ public class grid : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		bound = GetComponent<Renderer>();
-		Vector3 screen = bound.bounds.center;
-		print (screen);
+		print (bound.bounds.center);
 	}
 	
 	// Update is called once per frame

@@ -14,8 +14,6 @@ public class pathfinding : MonoBehaviour {
 			"Player").transform;
 	}
 	void Update () {
-		float dist = Vector3.Distance(
-			myTransform.position, target.position);
 		float move = moveSpeed*Time.deltaTime;
 		myTransform.position = Vector3.MoveTowards(
 			myTransform.position, target.position, move);

@@ -120,7 +120,7 @@ public class squre : MonoBehaviour {
 			// Go through stack and pop elements
 			print(array);
 			for (int i = 0; i < array.length; i++) {
-				Vector3 laserPos = (Vector3)array.Pop();
+				array.Pop();
 			}
 			array.length = 0;
 		}
