@@ -12,10 +12,10 @@ public class maketile : MonoBehaviour {
 		int col;
 		for (col = 0; col < columns; col++) {
 			for (row = 0; row < rows; row++) {
-				cells[(int)col, (int)row] = Instantiate(prefab, new Vector3(col+.5f,row*-1+-.5f, 0), Quaternion.identity) as GameObject;
-				cells[(int)col, (int)row].layer = 0;
-				addCollider(cells[(int)col, (int)row]);
-				cells[(int)col, (int)row].tag = "tile";
+				cells[col, row] = Instantiate(prefab, new Vector3(col+.5f,row*-1+-.5f, 0), Quaternion.identity) as GameObject;
+				cells[col, row].layer = 0;
+				addCollider(cells[col, row]);
+				cells[col, row].tag = "tile";
 			}
 		}
 	}
