@@ -25,8 +25,8 @@ public class maketile : MonoBehaviour {
 
 	}
 
-	public void changeColor(int row, int column, Color shade) {
-		cells[row, column].GetComponent<Renderer>().material.color = shade;
+	public void changeColor(int column, int row, Color shade) {
+		cells[column, row].GetComponent<Renderer>().material.color = shade;
 	}
 
 	public void addCollider(GameObject tile) {

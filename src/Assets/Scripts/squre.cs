@@ -88,31 +88,31 @@ public class squre : MonoBehaviour {
 		Vector3 pos = square.transform.position; 
 
 		// Coordinates for tiles
-		int row = (int) pos.x; 
-		int col = (int) pos.y; 
+		int col = (int) pos.x; 
+		int row = (int) pos.y; 
 
 		if(currKey != "start") {
 
  			if(currKey == "right") {
-				row = (int)(row - .5f);
-				col = (int)((col-.5f)*-1);
+				col = (int)(col - .5f);
+				row = (int)((row-.5f)*-1);
 			}
 			if(currKey == "left") {
-				row = (int)(row + .5f);
-				col = (int)((col-.5f)*-1);
+				col = (int)(col + .5f);
+				row = (int)((row-.5f)*-1);
 			}
 			if(currKey == "down") {
-				row = (int)(row + .5f);
-				col = (int)((col-.5f)*-1);
+				col = (int)(col + .5f);
+				row = (int)((row-.5f)*-1);
 			}
 			if(currKey == "up") {			
-				row = (int)(row + .5f);
-				col = (int)((col-1.5f)*-1);
+				col = (int)(col + .5f);
+				row = (int)((row-1.5f)*-1);
 			}
 		}
 
 		// Change the color of the tiles
-		tileScript.changeColor(row, col, new Color(0.7921569f, 0.9490196f, 0.9764706f, 1));
+		tileScript.changeColor(col, row, new Color(0.7921569f, 0.9490196f, 0.9764706f, 1));
 	}
 
 	public void OnTriggerEnter2D(Collider2D hit) {
