@@ -42,8 +42,8 @@ foreach (var key in args) {
 	for (float end = Time.time + 0.1f; Time.time < end;) Frame();
 }
 
-for (int row = 0; row < 10; row++)
-	System.Console.WriteLine(string.Concat(Enumerable.Range(0, 16).Select(col =>
+for (int row = 0; row < board.rows; row++)
+	System.Console.WriteLine(string.Concat(Enumerable.Range(0, (int)board.columns).Select(col =>
 		board.cells[col, row].GetComponent<Renderer>().material.color == Color.white ? '.' : '#')));
 System.Console.WriteLine($"square {player.transform.position}, enemy {foe.transform.position}, chaser {chaser.transform.position}");
 
